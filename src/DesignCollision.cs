@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DesignCollision : MonoBehaviour {
+
+	/// <summary>
+	/// Hitting scenery costs 2 seconds off the shared countdown on each new contact.
+	/// </summary>
+	void OnCollisionEnter (Collision Cola) {
+		
+		if(Cola.gameObject.tag == "Player"){
+			FullGameTimer.mygametimer -= 2; 
+		}
+	}
+}
