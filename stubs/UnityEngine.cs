@@ -42,8 +42,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Frame (float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
-			foreach (MonoBehaviour script in Scripts ())
-				if (started.Add (script)) Send (script, "Start");
+			StartScripts ();
 			foreach (MonoBehaviour script in Scripts ())
 				if (script.enabled && script.gameObject.activeSelf) Send (script, "Update");
 			objects.RemoveAll (destroyed.Contains);
@@ -52,16 +51,22 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// a and b touch: OnCollisionEnter on the scripts of both, unless either one's collider is off or
-		/// missing, or time is stopped (no physics step runs then).
+		/// a and b touch: OnCollisionEnter on the scripts of both, after the Start of scripts not yet started,
+		/// unless either one's collider is off or missing, or time is stopped (no physics step runs then).
 		/// </summary>
 		public static void Touch (GameObject a, GameObject b) {
+			StartScripts ();
 			Collider first = a.GetComponent<Collider> (), second = b.GetComponent<Collider> ();
 			if (Time.timeScale == 0 || first == null || second == null || !first.enabled || !second.enabled) return;
 			foreach (MonoBehaviour script in a.GetComponents<MonoBehaviour> ())
 				Send (script, "OnCollisionEnter", new Collision { gameObject = b });
 			foreach (MonoBehaviour script in b.GetComponents<MonoBehaviour> ())
 				Send (script, "OnCollisionEnter", new Collision { gameObject = a });
+		}
+
+		static void StartScripts () {
+			foreach (MonoBehaviour script in Scripts ())
+				if (started.Add (script)) Send (script, "Start");
 		}
 
 		static List<MonoBehaviour> Scripts () {
