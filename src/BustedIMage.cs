@@ -15,6 +15,8 @@ public class BustedIMage : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		bImage.SetActive (false);
+		// The last ram pauses play in the frame that loads the next scene, so each scene starts it again.
+		Time.timeScale = 1f;
 	
 	}
 	

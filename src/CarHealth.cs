@@ -18,9 +18,9 @@ public class CarHealth : MonoBehaviour {
 	void Update () {
 		HealthDecrease1 ();
 		
-		// Update also writes timeScale every frame, which overrides any pause set elsewhere while
-		// health is at least 1.
-		if(health >= 1){
+		// Update also writes timeScale every frame while health is at least 1, except while the caught
+		// screen (whose script turns itself off) holds play paused.
+		if(health >= 1 && GameObject.Find ("Bustedscript").GetComponent<BustedIMage>().enabled){
 			Time.timeScale =1 ;							
 		}else if (health <= 0 ){
 			Time.timeScale = 0;							

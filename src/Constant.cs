@@ -18,7 +18,7 @@ public class Constant : MonoBehaviour {
 	public static Constant GetInstance{  
 		get  
 		{  
-			if (instance == null)  
+			if ((object)instance == null)  
 			{  
 				Debug.Log("Constant instance");
 				instance = new Constant();  

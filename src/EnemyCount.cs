@@ -38,8 +38,7 @@ public class EnemyCount : MonoBehaviour {
 			ecount = 7;
 			FullGameTimer.mygametimer = 200;
 			UIFuel.amount =1F;
-			// Always loads build index 2, whichever level is playing.
-			Application.LoadLevel (2);
+			Application.LoadLevel (Application.loadedLevel + 1);
 			
 		}
 		

@@ -22,9 +22,9 @@ public class g10passenger : MonoBehaviour {
 		
 		distance = Vector3.Distance (transform.position, player.transform.position);
 		
-		// Between 5 and 10 units it plays the pleading animation; between 10 and 20 it keeps
-		// whatever is playing.
-		if (distance <10&& distance>5){						
+		// Between 5 and 10 units a standing pedestrian plays the pleading animation; a fallen one
+		// (collider off) stays down until past 20 units. Between 10 and 20 it keeps whatever is playing.
+		if (distance <10&& distance>5 && gameObject.GetComponent<CapsuleCollider>().enabled){						
 			
 			gameObject.GetComponent<Animation>().CrossFade ("Please_Hands");
 			gameObject.GetComponent<CapsuleCollider>().enabled = true;

@@ -120,6 +120,14 @@ public class JobTests {
 		Run (0.25f);
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.Equal ((7, 200, 1F), (EnemyCount.ecount, FullGameTimer.mygametimer, UIFuel.amount));
+		Open<EnemyCount> (2);
+		EnemyCount.ecount = 1;
+		Engine.Touch (Named ("Target1"), Named ("Player"));
+		Run (0.25f);
+		Assert.Equal (3, Application.loadedLevel);
+		Script<GameOver> ().Xayebiakoam ();
+		Run (0.5f);
+		Assert.Equal ((1, 1F), (Application.loadedLevel, Time.timeScale));
 	}
 
 	[Fact]
@@ -157,6 +165,10 @@ public class JobTests {
 		Assert.True (Named ("fuel").activeSelf && Named ("sliderrr").activeSelf);
 		Assert.True (busted.enabled && Named ("Player").GetComponent<RCCCarControllerV2> ().enabled && Named ("Player").GetComponent<Radar> ().enabled);
 		Assert.Equal (1F, Time.timeScale);
+		Open<CarHealth> (2);
+		Engine.Touch (Named ("Target1"), Named ("Player"));
+		Run (1);
+		Assert.Equal (0F, Time.timeScale);
 	}
 
 	[Fact]
