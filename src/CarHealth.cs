@@ -75,7 +75,5 @@ public class CarHealth : MonoBehaviour {
 	}
 	public void HealthDecrease1 (){
 		health = health - 0.5F; 
-		
-		health = health;
 	}
 }
