@@ -8,10 +8,6 @@ public class EnemyCollision : MonoBehaviour {
 
 	public static int check = 0;
 
-	public EnemyCollision () {
-		
-		
-	}
 	void OnCollisionEnter (Collision col ){
 		if (col.gameObject.tag == "Player") {
 			FullGameTimer.mygametimer +=3;
