@@ -34,8 +34,7 @@ public class Constant : MonoBehaviour {
 	/// </summary>
 	public AndroidJavaObject getAndroidJo(){
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");  
-		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		return jo;
+		return jc.GetStatic<AndroidJavaObject> ("currentActivity");
 		
 	}
 	/// <summary>
