@@ -5,9 +5,9 @@ public class DesignCollision : MonoBehaviour {
 	/// <summary>
 	/// Hitting scenery costs 2 seconds off the shared countdown on each new contact.
 	/// </summary>
-	void OnCollisionEnter (Collision Cola) {
+	void OnCollisionEnter (Collision col) {
 		
-		if(Cola.gameObject.tag == "Player"){
+		if(col.gameObject.tag == "Player"){
 			FullGameTimer.mygametimer -= 2; 
 		}
 	}
